@@ -1,0 +1,105 @@
+using UnityEngine;
+
+public class ParametersChPBomber : UnitParameters, IUnitParameters
+{
+	private Improvements.ImprovementBase _ib;
+
+	private void Awake()
+	{
+		_ib = gameObject.AddComponent<Improvements.ImprovementBase>();
+
+		dTimeBetwinBullets = 0.0f;
+		dAmmoInBoxMax = 1;
+		dReloadBoxTime = 20;
+
+		TimeBetwinBullets = dTimeBetwinBullets;
+		BulletPerGunFireMax = 1;
+		BulletPerGunFireMin = 1;
+		BulletInBoxMax = dAmmoInBoxMax;
+		ReloadBoxTimerDefaulth = dReloadBoxTime;
+		AimingTimeDefaulth = 1.5f;
+
+		InitializeUnitParameters();
+	}
+
+	private void processingReload()
+	{
+		double parameter = ReloadBoxTimerDefaulth;
+
+		_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpReload, ref parameter, dReloadBoxTime);
+		if(parameter != dReloadBoxTime)
+		{
+			ReloadBoxTimerDefaulth = parameter;
+		}
+	}
+
+	private void processingSpeedShoots()
+	{
+		double parameter = TimeBetwinBullets;
+
+		_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpSpeed3, ref parameter, dTimeBetwinBullets);
+		if(parameter != dTimeBetwinBullets)
+		{
+			TimeBetwinBullets = parameter;
+		}
+		else
+		{
+			_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpSpeed2, ref parameter, dTimeBetwinBullets);
+			if(parameter != dTimeBetwinBullets)
+			{
+				TimeBetwinBullets = parameter;
+			}
+			else
+			{
+				_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpSpeed1, ref parameter, dTimeBetwinBullets);
+				if(parameter != dTimeBetwinBullets)
+				{
+					TimeBetwinBullets = parameter;
+				}
+			}
+		}
+	}
+
+	private void processingRange()
+	{
+		double parameter = MaxRange;
+
+		_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpRange3, ref parameter, ammo.dmaxShootingRange);
+		if(parameter != ammo.dmaxShootingRange)
+		{
+			MaxRange = (float)parameter;
+		}
+		else
+		{
+			_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpRange2, ref parameter, ammo.dmaxShootingRange);
+			if(parameter != ammo.dmaxShootingRange)
+			{
+				MaxRange = (float)parameter;
+			}
+			else
+			{
+				_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpRange1, ref parameter, ammo.dmaxShootingRange);
+				if(parameter != ammo.dmaxShootingRange)
+				{
+					MaxRange = (float)parameter;
+				}
+				else
+				{
+					_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpAll5, ref parameter, ammo.dmaxShootingRange);
+					if(parameter != ammo.dmaxShootingRange)
+					{
+						MaxRange = (float)parameter;
+					}
+				}
+			}
+		}
+	}
+
+	public void InitializeUnitParameters()
+	{
+		processingReload();
+		processingSpeedShoots();
+		processingRange();
+	}
+
+ }

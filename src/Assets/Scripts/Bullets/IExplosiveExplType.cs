@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ExplosionNew 
+{
+	public interface IExplosiveExplType {
+		Global.TypeExplosion ExplosiveType { get; set; }
+		
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace GameStatistic {
+	public interface IUnitStatistic {
+		void AddDeathStatistic ();
+		
+	}
+}

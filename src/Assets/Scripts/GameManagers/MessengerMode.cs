@@ -1,0 +1,4 @@
+public enum MessengerMode {
+    DONT_REQUIRE_LISTENER,
+    REQUIRE_LISTENER,
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IBaseHealth {
+	void UpdatePositionHealthSlider ();
+	void SetDamage (float dmg);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IConstructionFlightPath {
+
+	void ConstructionFlightPath (GameObject target);
+}

@@ -1,0 +1,3 @@
+public interface IDefenderFundamentObject {
+	void InstantiateFundamentObject ();
+}

@@ -1,0 +1,5 @@
+public interface IDetonateAmmo {
+
+	float ExplosionRadiusAmmo { get; set; }
+	void DetonateAmmo ();
+}

@@ -1,0 +1,4 @@
+public interface IFlightAmmo {
+
+	void FlightAmmo();
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IHQHealth {
+
+	float CooldownHealing { get; set; }
+	int HealingValue { get; set; }
+
+}

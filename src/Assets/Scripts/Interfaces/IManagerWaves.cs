@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public interface IManagerWaves {
+
+	int SumAddMoney { get; set; }
+	float DefTimerMoney { get; set; }
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IProjectorRadiusDamage {
+
+	void ShowProjectorRadiusDamage ();
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ISpawnerUnit {
+	void LoadInstantiateObject ();
+	void InitializeObject (Transform spawnPoint, int count, float startTime, float endTime) ;
+}

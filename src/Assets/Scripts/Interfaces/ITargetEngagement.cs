@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface ITargetEngagement {
+	void TargetEngagement (GameObject target);
+}

@@ -1,0 +1,3 @@
+public interface IUnitParameters {
+	void InitializeUnitParameters ();
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Contained logic about HP of unit Leopard
+/// </summary>
+public class LeopardHealth : WarUnitHealth, GameStatistic.IUnitStatistic
+{
+	private const float TIME_VISIBLE_AFTER_DEATH = 0f;
+
+	public void AddDeathStatistic()
+	{
+		GameStatistic.IStatistic statistics = GameObject.Find("GameRTD").GetComponent<StatisticsTD>();
+
+		if (statistics != null)
+			statistics.EnemyTanks++;
+	}
+
+	protected override void Start()
+	{
+		base.Start();
+
+		timeVisibleAfterDeath = TIME_VISIBLE_AFTER_DEATH;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SpawnerApache:SpawnerUnit, ISpawnerUnit
+{
+
+    public void LoadInstantiateObject()
+    {
+        if (count > 0)
+        {
+            instantiateObject = gameObject.GetComponent<ManagerWaves>().apache;
+        }
+    }
+    //инициализация скрипта для юнита 
+    public void InitializeObject(Transform spawnPoint, int count, float startTime, float endTime)
+    {
+        _spawnPoint = spawnPoint;
+        this.count = count;
+        startTimeSpawn = startTime;
+        endTimeSpawn = endTime;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BigPlatformHealth : UnitHealth {
+
+	protected override void Start () {
+		MaxHealth = int.MaxValue;
+	}
+	
+}

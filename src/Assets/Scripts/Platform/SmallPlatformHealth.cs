@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SmallPlatformHealth : UnitHealth {
+
+	protected override void Start () {
+		MaxHealth = int.MaxValue;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Shoot {
+	public interface IMultiGunsShoting {
+		void InitializeShotPos();
+		void PreferenceShotPos();
+		void PreferenceDefShotPos();
+	}
+}

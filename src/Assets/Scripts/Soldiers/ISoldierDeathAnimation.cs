@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Soldiers {
+	public interface ISoldierDeathAnimation {
+		void ShowSoldierDeath ();
+	}
+}

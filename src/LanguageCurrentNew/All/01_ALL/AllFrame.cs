@@ -1,0 +1,9 @@
+namespace Language.All
+{
+	public class AllFrame
+	{
+		public string yes = string.Empty;
+
+		public string no = string.Empty;
+	}
+}
