@@ -238,7 +238,10 @@ public class StatisticsTD : MonoBehaviour, IStatistic
 					}
 				});
 			if (curentWave == levelWaves && listAttackers.Count < 1 && iSM.CurrentWave.EndWave)
+			{
 				isWin = true;
+				Global.SaveOpeningLevel(Global.CurrentLevel);//открываем следующую миссию
+			}
 		}
 	}
 

@@ -30,6 +30,8 @@ public class SkillLevelManager : MonoBehaviour
     {
         panelLoadMission.SetActive(true);
 
+        Global.SkillLevelMultipler = DefaultMultipler + (int)skillLevel * Multipler;//сложность: число врагов
+
         SceneManager.LoadScene(Global.CurrentLevel);
     }//----------------конец выбора миссии
 }//--------конец

@@ -190,7 +190,7 @@ public class ParametersCheckPoint : UnitParameters, IUnitParameters
 			}
 			else
 			{
-				_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpAmmo1, ref parameter, dArmor);
+				_ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpArmor1, ref parameter, dArmor);
 				if(parameter != dArmor)
 				{
 					Armor = parameter;

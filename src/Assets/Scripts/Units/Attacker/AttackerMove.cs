@@ -12,6 +12,7 @@ public class AttackerMove : UnitMove, IUnitMove
         set
         {
             moveTarget = value;//---------цель для юнита - передача в базовый класс 
+            mainTagretMove = value.gameObject;//штаб, которому наносится урон
         }
     }//---------------конец метода стандартного движения к штабу
 

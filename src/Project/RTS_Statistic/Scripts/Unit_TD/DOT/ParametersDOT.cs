@@ -241,7 +241,7 @@ public class ParametersDOT : UnitParameters, IUnitParameters {
         }
 
         // ---- Урон ---------
-        _ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.chpAll5, ref armorCovDamage, ammo.ddamage);
+        _ib.ProcessingParameter(Improvements.ImprovementManager.IdImpr.armorCovAll5, ref armorCovDamage, ammo.ddamage);
         if (armorCovDamage != ammo.ddamage)
             DamagePerShot = (float)armorCovDamage;
     }

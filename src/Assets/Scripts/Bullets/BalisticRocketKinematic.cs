@@ -1,0 +1,42 @@
+using UnityEngine;
+
+//баллистическая ракета: летит по дуге в точку, где была цель, и взрывается там
+public class BalisticRocketKinematic : MonoBehaviour
+{
+    public float arcHeight = 20f;//----высота дуги
+
+    private Ammo ammo;
+    private Vector3 startPos;
+    private Vector3 endPos;
+    private float flightTime;
+    private float timer;
+
+    public void LaunchRocket(GameObject target)
+    {
+        ammo = GetComponent<Ammo>();
+        ammo.Aim(target);
+
+        startPos = transform.position;
+        endPos = target.transform.position;
+        flightTime = Vector3.Distance(startPos, endPos) / ammo.speed;
+        timer = 0;
+    }
+
+    private void Update()
+    {
+        if (ammo == null)
+            return;
+
+        timer += Time.deltaTime;
+        float t = Mathf.Clamp01(timer / flightTime);
+
+        transform.position = Vector3.Lerp(startPos, endPos, t) + Vector3.up * (4 * arcHeight * t * (1 - t));
+
+        if (t >= 1)
+        {//------------упали в точку цели
+            ((IDetonateAmmo)ammo).DetonateAmmo();
+            ammo = null;
+            Destroy(gameObject);
+        }
+    }
+}

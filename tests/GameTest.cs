@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using Example;
+using UnityEngine;
+using UnityEngine.Host;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    // Each test starts the example's host afresh: empty player prefs, no scene, then the player's commands.
+    public abstract class GameTest
+    {
+        protected readonly StringWriter Output = new StringWriter();
+
+        protected GameTest()
+        {
+            Engine.Reset();
+            PlayerPrefs.DeleteAll();
+            Global.SkillLevelMultipler = 1;
+            SelectionManager.ActiveSelection = null;
+            Host.Setup();
+        }
+
+        protected void Do(params string[] lines)
+        {
+            foreach (string line in lines)
+                Host.Execute(line, Output);
+        }
+
+        protected static T Find<T>(string name) where T : Component
+        {
+            return GameObject.Find(name).GetComponent<T>();
+        }
+
+        protected void AssertNoErrors()
+        {
+            Assert.True(Engine.Errors.Count == 0, string.Join(Environment.NewLine, Engine.Errors));
+        }
+    }
+}
