@@ -35,6 +35,15 @@ namespace Example
             Engine.Step(0);
         }
 
+        // the rest of the frame in which the player acted; a scene it loads shows its first frame
+        private static void EndFrame()
+        {
+            int scene = SceneManager.GetActiveScene().buildIndex;
+            Engine.Step(0);
+            if (SceneManager.GetActiveScene().buildIndex != scene)
+                Engine.Step(0);
+        }
+
         public static void Execute(string line, TextWriter output)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -53,7 +62,7 @@ namespace Example
                     GameObject go = GameObject.Find(words[1]);
                     if (go == null || !Engine.Tap(go))
                         output.WriteLine($"nothing to tap: {words[1]}");
-                    Engine.Step(0);
+                    EndFrame();
                     break;
                 case "run" when words.Length == 2:
                     Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
@@ -104,7 +113,7 @@ namespace Example
                 output.WriteLine($"no such method: {target}");
                 return;
             }
-            Engine.Step(0);
+            EndFrame();
         }
 
         private static object Convert(string arg, Type type)

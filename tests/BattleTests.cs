@@ -1,0 +1,221 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using SpawnNew;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Battle: J8-J11, J18 and the rules they rest on.
+    public class BattleTests : GameTest
+    {
+        private static StatisticsTD Statistics => Find<StatisticsTD>("GameRTD");
+
+        private static HQHealth HQ => Find<HQHealth>("PointBase");
+
+        private static List<GameObject> Attackers => Statistics.listAttackers;
+
+        // the player starts mission 1 from the map, the battle paused until play
+        private void StartMission()
+        {
+            Do("load 0", "click MainMenu MainMenuUI.ShowPanelMissionMenu", "run 0.1", "click Mission1 BtnMission.BtnMissionClick",
+               "click PanelInfoMission MissionInfoManager.ShowMissionClick");
+        }
+
+        [Fact]
+        public void J8_BattleStartsPausedWithTheHQsResearchedFigures()
+        {
+            int maxHealth = 0;
+            Messenger<int>.AddListener("SET_HQ_MAX_HEALTH", health => maxHealth = health);
+            Do("load 0", "click MainMenu MainMenuUI.ShowPanelReserchMenu", "run 0.1",
+               "click Impr_kpFlag Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick",
+               "click Impr_kpMoney1 Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick");
+            StartMission();
+
+            Assert.Equal(0, Time.timeScale);
+            Assert.Equal(4400, Global.PlayerMoney);
+            Assert.Equal(3150, maxHealth);
+            Assert.Equal(3150, HQ.CurrHealth);
+            Assert.Equal(47.25, Find<ParametersHQ>("PointBase").Armor, 3);
+
+            Do("click BtnPlay StartSpawnManager.StartSpawn");
+            Assert.Equal(1, Time.timeScale);
+            Assert.Equal("pause", Find<Image>("BtnPlay").sprite.name);
+            AssertNoErrors();
+        }
+
+        [Fact]
+        public void HQ_DamageLessArmorHealsUpToMaxAndDiesAtZero()
+        {
+            StartMission();
+            Do("click BtnPlay StartSpawnManager.StartSpawn");
+
+            HQ.SetDamage(-1000);
+            Assert.Equal(3000 - 550, HQ.CurrHealth);
+            Do("run 5.1");
+            Assert.Equal(3000 - 450, HQ.CurrHealth);
+
+            HQ.SetDamage(-200);
+            HQ.SetDamage(2000);
+            Assert.Equal(3000, HQ.CurrHealth);
+            Assert.False(Statistics.isLose);
+
+            HQ.SetDamage(-10000);
+            Assert.Equal(0, HQ.CurrHealth);
+            Assert.True(Statistics.isLose);
+        }
+
+        [Fact]
+        public void J9_WavesSpawnPayAndWinOpensTheNextMission()
+        {
+            StartMission();
+            Vector3 firstSpawn = GameObject.Find("SpawnPoint").transform.position;
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 9.9");
+            Assert.Empty(Attackers);
+            Assert.Equal(4, Statistics.SoldierCount);
+            Assert.Equal(2, Statistics.JeepCount);
+
+            Do("run 11");
+            Assert.Equal(6, Attackers.Count);
+            Assert.Equal(2, Statistics.curentWave);
+            Assert.NotEqual(firstSpawn, GameObject.Find("SpawnPoint").transform.position);
+
+            int money = Global.PlayerMoney;
+            Do("run 1");
+            Assert.Equal(money + 5, Global.PlayerMoney);
+
+            foreach (GameObject attacker in Attackers.ToList())
+                Object.Destroy(attacker);
+            Do("run 30");
+            Assert.Equal(3, Statistics.curentWave);
+            Assert.False(Statistics.isWin);
+            Do("run 25");
+            foreach (GameObject attacker in Attackers.ToList())
+                Object.Destroy(attacker);
+            Do("run 0.1");
+
+            Assert.True(Statistics.isWin);
+            Assert.Equal(2, Global.OpeningGameLevel);
+        }
+
+        [Fact]
+        public void Waves_MoneyPerFinishedWave()
+        {
+            StartMission();
+            SpawnManager spawner = Find<SpawnManager>("SpawnManager");
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 20");
+            int money = Global.PlayerMoney;
+            Assert.Equal(0, spawner.IndexCurrentWave);
+
+            Do("run 0.5");
+
+            Assert.Equal(1, spawner.IndexCurrentWave);
+            Assert.InRange(Global.PlayerMoney, money + 1000, money + 1003);
+        }
+
+        [Theory]
+        [InlineData(1.25, 5, 1)]
+        [InlineData(1.5, 6, 2)]
+        public void Waves_CountsMultipliedBySkillAndRounded(double multipler, int soldiers, int jeeps)
+        {
+            Global.SkillLevelMultipler = multipler;
+            Do("load 1");
+
+            List<SpawnUnit> units = GameObject.Find("SpawnManager").GetComponents<AttackWave>()[0].spawnUnitList;
+            Assert.Equal(soldiers, units.Single(u => u.attackUnit == SpawnManager.AttackerUnit.SOLDIER).count);
+            Assert.Equal(jeeps, units.Single(u => u.attackUnit == SpawnManager.AttackerUnit.JEEPMG).count);
+        }
+
+        [Fact]
+        public void J10_OlderSpawnerRunsItsWavesInOrder()
+        {
+            Do("load 19");
+            ManagerWaves manager = Find<ManagerWaves>("ManagerWaves");
+            Assert.Equal(0, Time.timeScale);
+            Assert.Equal(0, manager.indexCurentWave);
+
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 5.5");
+            Assert.Equal(2, Attackers.Count);
+            Assert.Contains(manager.currentSpawnPoint.name, new[] { "SpawnPoint", "SpawnPoint2" });
+            int money = Global.PlayerMoney;
+
+            Do("run 6");
+            Assert.Equal(5, Attackers.Count);
+            Assert.Equal(1, manager.indexCurentWave);
+            Assert.True(Global.PlayerMoney >= money + 1000);
+            AssertNoErrors();
+        }
+
+        [Fact]
+        public void J11_AttackersDriveToTheHQAndHurtIt()
+        {
+            List<int> healths = new List<int>();
+            Messenger<int>.AddListener("UPDATE_HQ_CURRENT_HEALTH", healths.Add);
+            StartMission();
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 12.6");
+            GameObject soldier = Attackers.Single();
+            Assert.True(soldier.GetComponent<Animator>().GetBool("IsWalking"));
+            Assert.True(soldier.transform.position.z < 300);
+
+            soldier.transform.position = new Vector3(0, 0, 10);
+            Do("run 0.02");
+
+            Assert.True(soldier == null);
+            Assert.Contains(3000 - 165, healths);
+        }
+
+        [Fact]
+        public void J11_AttackerArrivingWithoutTriggerStillHurtsTheHQ()
+        {
+            List<int> healths = new List<int>();
+            Messenger<int>.AddListener("UPDATE_HQ_CURRENT_HEALTH", healths.Add);
+            StartMission();
+            GameObject.Find("PointBase").GetComponent<BoxCollider>().enabled = false;
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 12.6");
+            GameObject soldier = Attackers.Single();
+
+            soldier.transform.position = new Vector3(0, 0, 0.5f);
+            Do("run 0.02");
+
+            Assert.True(soldier == null);
+            Assert.Contains(3000 - 165, healths);
+        }
+
+        [Fact]
+        public void J11_ApacheClimbsAndTurnsAtTheSpawnPointAndTheHQ()
+        {
+            Do("load 1");
+            GameObject apache = Object.Instantiate(Find<SpawnManager>("SpawnManager").apache, new Vector3(0, 0, 200), Quaternion.identity);
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 1");
+            ApacheMove move = apache.GetComponent<ApacheMove>();
+            Assert.Equal(68, apache.GetComponent<NavMeshAgent>().baseOffset, 0);
+
+            move.moveTarget = GameObject.Find("pointA").transform;
+            apache.transform.position = new Vector3(0, 3, 300);
+            Do("run 0.02");
+            Assert.Equal("PointBase", move.moveTarget.name);
+
+            apache.transform.position = new Vector3(0, 3, 5);
+            Do("run 0.02");
+            Assert.True(apache == null);
+            Assert.Equal(3000, HQ.CurrHealth);
+        }
+
+        [Fact]
+        public void J18_TextFilesAreWrittenAndReadBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "td-" + System.Guid.NewGuid() + ".txt");
+            FileStreamingTD.WriteText(path, "Волна 1");
+
+            FileStreamingTD.ReadText(path, out string fromPath);
+            FileStreamingTD.ReadText("file://" + path, out string fromUrl);
+            File.Delete(path);
+
+            Assert.Equal("Волна 1", fromPath);
+            Assert.Equal("Волна 1", fromUrl);
+        }
+    }
+}
