@@ -17,6 +17,7 @@ namespace Game.Tests
         protected GameTest()
         {
             Engine.Reset();
+            UnityEngine.Random.InitState(1);
             PlayerPrefs.DeleteAll();
             Global.SkillLevelMultipler = 1;
             SelectionManager.ActiveSelection = null;
