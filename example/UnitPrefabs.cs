@@ -226,6 +226,8 @@ namespace Example
             param.meshki = Obj("BlockPostMeshki", go);
             param.bloki = Obj("BlockPostBloki", go);
             param.bloki.SetActive(false);
+            param.sniper.SetActive(false);
+            param.bomber.SetActive(false);
         }
 
         private void Btr()

@@ -30,9 +30,8 @@ namespace Game.Tests
         {
             int maxHealth = 0;
             Messenger<int>.AddListener("SET_HQ_MAX_HEALTH", health => maxHealth = health);
-            Do("load 0", "click MainMenu MainMenuUI.ShowPanelReserchMenu", "run 0.1",
-               "click Impr_kpFlag Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick",
-               "click Impr_kpMoney1 Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick");
+            OpenResearch();
+            Research("kpFlag", "kpMoney1");
             StartMission();
 
             Assert.Equal(0, Time.timeScale);

@@ -30,6 +30,19 @@ namespace Game.Tests
                 Host.Execute(line, Output);
         }
 
+        // the research screen of the menu, with stars enough
+        protected void OpenResearch(int stars = 100)
+        {
+            Do("load 0", "click MainMenu MainMenuUI.ShowPanelReserchMenu", "run 0.1");
+            Find<ImprPoints>("ImprPoints").CurrentImprPoints = stars;
+        }
+
+        protected void Research(params string[] ids)
+        {
+            foreach (string id in ids)
+                Do($"click Impr_{id} Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick");
+        }
+
         protected static T Find<T>(string name) where T : Component
         {
             return GameObject.Find(name).GetComponent<T>();

@@ -23,12 +23,6 @@ namespace Game.Tests
 
         private static string Text(string name) => Find<Text>(name).text;
 
-        private void Research(params string[] ids)
-        {
-            foreach (string id in ids)
-                Do($"click Impr_{id} Improvement.ClickBtn", "click ImprInfo ImprInfoManager.BtnReserchClick");
-        }
-
         [Fact]
         public void J1_MenuSwitchesPanelsPlaysSoundsAndQuits()
         {
