@@ -52,8 +52,8 @@ namespace Example
 
             switch (words[0])
             {
-                case "load" when words.Length == 2:
-                    Load(int.Parse(words[1]));
+                case "load" when words.Length == 2 && int.TryParse(words[1], out int scene):
+                    Load(scene);
                     break;
                 case "click" when words.Length >= 3:
                     Click(words[1], words[2], words.Length > 3 ? words[3] : null, output);
@@ -64,8 +64,8 @@ namespace Example
                         output.WriteLine($"nothing to tap: {words[1]}");
                     EndFrame();
                     break;
-                case "run" when words.Length == 2:
-                    Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                case "run" when words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+                    Engine.Run(seconds);
                     break;
                 case "show":
                     Show(output);
@@ -104,13 +104,25 @@ namespace Example
                 .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == argCount);
             PropertyInfo property = component.GetType().GetProperty(parts[1], BindingFlags.Public | BindingFlags.Instance);
 
-            if (method != null)
-                method.Invoke(component, argCount == 0 ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) });
-            else if (property != null && property.CanWrite && arg != null)
-                property.SetValue(component, Convert(arg, property.PropertyType));
-            else
+            try
             {
-                output.WriteLine($"no such method: {target}");
+                if (method != null)
+                    method.Invoke(component, argCount == 0 ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) });
+                else if (property != null && property.CanWrite && arg != null)
+                    property.SetValue(component, Convert(arg, property.PropertyType));
+                else
+                {
+                    output.WriteLine($"no such method: {target}");
+                    return;
+                }
+            }
+            catch (TargetInvocationException e)
+            {// as Unity logs an exception thrown by a button's handler
+                Debug.LogException(e.InnerException);
+            }
+            catch (FormatException)
+            {
+                output.WriteLine($"not an argument of {target}: {arg}");
                 return;
             }
             EndFrame();

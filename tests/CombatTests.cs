@@ -150,6 +150,7 @@ namespace Game.Tests
             RunUntil(() => rocket == null);
             Assert.True(btr.GetComponent<UnitHealth>().CurrHealth < health);
             Assert.True(launcher.rocketsInBox < 38);
+            Assert.NotEqual(Quaternion.identity, apache.GetComponentInChildren<RotationScrew>().transform.localRotation);
         }
 
         [Fact]

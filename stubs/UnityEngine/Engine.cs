@@ -214,6 +214,12 @@ namespace UnityEngine.Host
 
         private static void LoadScene(int index)
         {
+            if (!scenes.TryGetValue(index, out Action build))
+            {
+                Debug.LogError("Scene with build index " + index + " is not registered");
+                return;
+            }
+
             foreach (GameObject go in objects.ToArray())
             {
                 if (IsLive(go) && go.transform.parent is null && !go.dontDestroy)
@@ -229,14 +235,7 @@ namespace UnityEngine.Host
             loading = true;
             try
             {
-                if (scenes.TryGetValue(index, out Action build))
-                {
-                    build();
-                }
-                else
-                {
-                    Debug.LogError("Scene with build index " + index + " is not registered");
-                }
+                build();
             }
             catch (Exception e)
             {
