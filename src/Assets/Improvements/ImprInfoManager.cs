@@ -1,3 +1,4 @@
+using Game;
 using Language.MainMenu;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,6 +26,7 @@ namespace Improvements
         private Improvement[] improvements;
         private Improvement currentImpr;
         private int openingLevel;
+        private GameLanguage.Language shownLanguage;//язык показанного текста
 
         private void Awake()
         {
@@ -45,7 +47,7 @@ namespace Improvements
 
         private void Update()
         {//--------------текст на текущем языке
-            if (currentImpr != null)
+            if (currentImpr != null && shownLanguage != GameLanguage.Instance.CurentLanguage)
             {
                 ShowText();
             }
@@ -82,6 +84,7 @@ namespace Improvements
                 currentImpr.isImprovement = true;
                 currentImpr.Save();
 
+                ShowText();
                 mmUI.PlayAudioFromClickBtn();
             }
             else
@@ -92,6 +95,7 @@ namespace Improvements
 
         private void ShowText()
         {
+            shownLanguage = GameLanguage.Instance.CurentLanguage;
             ImprInfoFrame frame = new ImprInfoFrame();
             ImprParam param = frame.parameters.Find(p => p.id == (int)currentImpr.id);
 
