@@ -25,6 +25,15 @@ namespace Game.Tests
                "click PanelInfoMission MissionInfoManager.ShowMissionClick");
         }
 
+        // the first attacker of mission 1, the HQ's health broadcasts recorded
+        private GameObject FirstSoldierOnTheRoad(List<int> hqHealths)
+        {
+            Messenger<int>.AddListener("UPDATE_HQ_CURRENT_HEALTH", hqHealths.Add);
+            StartMission();
+            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 12.6");
+            return Attackers.Single();
+        }
+
         [Fact]
         public void J8_BattleStartsPausedWithTheHQsResearchedFigures()
         {
@@ -152,10 +161,7 @@ namespace Game.Tests
         public void J11_AttackersDriveToTheHQAndHurtIt()
         {
             List<int> healths = new List<int>();
-            Messenger<int>.AddListener("UPDATE_HQ_CURRENT_HEALTH", healths.Add);
-            StartMission();
-            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 12.6");
-            GameObject soldier = Attackers.Single();
+            GameObject soldier = FirstSoldierOnTheRoad(healths);
             Assert.True(soldier.GetComponent<Animator>().GetBool("IsWalking"));
             Assert.True(soldier.transform.position.z < 300);
 
@@ -170,11 +176,8 @@ namespace Game.Tests
         public void J11_AttackerArrivingWithoutTriggerStillHurtsTheHQ()
         {
             List<int> healths = new List<int>();
-            Messenger<int>.AddListener("UPDATE_HQ_CURRENT_HEALTH", healths.Add);
-            StartMission();
+            GameObject soldier = FirstSoldierOnTheRoad(healths);
             GameObject.Find("PointBase").GetComponent<BoxCollider>().enabled = false;
-            Do("click BtnPlay StartSpawnManager.StartSpawn", "run 12.6");
-            GameObject soldier = Attackers.Single();
 
             soldier.transform.position = new Vector3(0, 0, 0.5f);
             Do("run 0.02");
