@@ -124,7 +124,7 @@ namespace Game.Tests
         public void J13_TosFiresBallisticSalvo()
         {
             GameObject tos = Build("BigPlatform1", 6);
-            GameObject tank = Spawn(s => s.t72, -25, 150);
+            GameObject hammer = Spawn(s => s.hammer, -25, 170);
             RocketLauncher launcher = tos.GetComponentInChildren<RocketLauncher>();
             Do("run 1");
 
@@ -132,7 +132,7 @@ namespace Game.Tests
             Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<BalisticRocketKinematic>());
 
             Do("run 2");
-            Assert.True(tank == null || tank.GetComponent<UnitHealth>().CurrHealth < tank.GetComponent<UnitParameters>().HealthMax);
+            Assert.True(hammer == null || hammer.GetComponent<UnitHealth>().CurrHealth < hammer.GetComponent<UnitParameters>().HealthMax);
         }
 
         [Fact]

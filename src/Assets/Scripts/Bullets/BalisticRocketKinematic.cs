@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//баллистическая ракета: летит по дуге в точку, где была цель, и взрывается там
+//баллистическая ракета: летит по дуге к цели (пока она жива, иначе туда, где она была) и взрывается там
 public class BalisticRocketKinematic : MonoBehaviour
 {
     public float arcHeight = 20f;//----высота дуги
@@ -26,6 +26,9 @@ public class BalisticRocketKinematic : MonoBehaviour
     {
         if (ammo == null)
             return;
+
+        if (ammo.target != null)//----дуга кончается там, где цель сейчас
+            endPos = ammo.target.transform.position;
 
         timer += Time.deltaTime;
         float t = Mathf.Clamp01(timer / flightTime);
