@@ -122,6 +122,13 @@ namespace Example
             third.tankLeopard = 1;
             third.helicopter = 1;
             third.belaz = 1;
+
+            AttackWave fourth = go.AddComponent<AttackWave>();// on the road after the helicopter's cooldown
+            fourth.idWave = 3;
+            fourth.startTime = 120;
+            fourth.waveSpawnTime = 10;
+            fourth.soldier = 4;
+            fourth.tankT72 = 1;
         }
 
         private static void OlderSpawner(UnitPrefabs prefabs)
@@ -165,6 +172,14 @@ namespace Example
             second.apacheCount = 1;
             second.apacheStartTime = 3;
             second.apacheEndTime = 6;
+
+            EnemiesWave third = go.AddComponent<EnemiesWave>();// on the road after the helicopter's cooldown
+            third.idWave = 2;
+            third.cooldownStart = 170;
+            third.soldierCount = 4;
+            third.soldierEndTime = 6;
+            third.t72Count = 1;
+            third.t72EndTime = 6;
         }
 
         private static void Helicopter(UnitPrefabs prefabs, GameObject ui)

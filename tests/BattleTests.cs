@@ -18,11 +18,20 @@ namespace Game.Tests
 
         private static List<GameObject> Attackers => Statistics.listAttackers;
 
-        // the player starts mission 1 from the map, the battle paused until play
-        private void StartMission()
+        // the player starts a mission from the map, the battle paused until play
+        private void StartMission(int mission = 1)
         {
-            Do("load 0", "click MainMenu MainMenuUI.ShowPanelMissionMenu", "run 0.1", "click Mission1 BtnMission.BtnMissionClick",
+            Do("load 0", "click MainMenu MainMenuUI.ShowPanelMissionMenu", "run 0.1", $"click Mission{mission} BtnMission.BtnMissionClick",
                "click PanelInfoMission MissionInfoManager.ShowMissionClick");
+        }
+
+        // a wave out and its attackers gone; after the last, the battle's end
+        private void EndWave(float seconds)
+        {
+            Do($"run {seconds}");
+            foreach (GameObject attacker in Attackers.ToList())
+                Object.Destroy(attacker);
+            Do("run 0.1");
         }
 
         // the first attacker of mission 1, the HQ's health broadcasts recorded
@@ -77,7 +86,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J9_WavesSpawnPayAndWinOpensTheNextMission()
+        public void J9_WavesSpawnPayAndOnlyAWinOpensTheNextMission()
         {
             StartMission();
             Vector3 firstSpawn = GameObject.Find("SpawnPoint").transform.position;
@@ -99,12 +108,21 @@ namespace Game.Tests
                 Object.Destroy(attacker);
             Do("run 30");
             Assert.Equal(3, Statistics.curentWave);
+            EndWave(25);
             Assert.False(Statistics.isWin);
-            Do("run 25");
-            foreach (GameObject attacker in Attackers.ToList())
-                Object.Destroy(attacker);
-            Do("run 0.1");
+            EndWave(135);
 
+            Assert.True(Statistics.isWin);
+            Assert.Equal(2, Global.OpeningGameLevel);
+
+            StartMission(2);
+            Do("click BtnPlay StartSpawnManager.StartSpawn");
+            EndWave(77);
+            Do("run 125");
+            HQ.SetDamage(-1e6f);
+            EndWave(0);
+
+            Assert.True(Statistics.isLose);
             Assert.True(Statistics.isWin);
             Assert.Equal(2, Global.OpeningGameLevel);
         }

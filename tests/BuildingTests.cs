@@ -116,10 +116,20 @@ namespace Game.Tests
             Assert.Equal(40, soldier.GetComponent<UnitParameters>().MaxRange, 3);
         }
 
+        // the air support researched (it needs missions 1 and 2 won), then mission 1 played
+        private void PlayWithHelicopterResearched()
+        {
+            PlayerPrefs.SetInt("OpeningGameLevel", 3);
+            OpenResearch();
+            Research("kpFlag", "kpMoney1", "kpHelicopter");
+            Do("load 1", "click BtnPlay StartSpawnManager.StartSpawn");
+        }
+
         [Fact]
         public void J17_HelicopterAfterItsCooldownFliesFiresAndComesBack()
         {
-            Do("load 1", "click BtnPlay StartSpawnManager.StartSpawn", "run 10");
+            PlayWithHelicopterResearched();
+            Do("run 10");
             Assert.Equal("170", Find<Text>("TxtCooldown").text);
 
             Do("click BtnHelicopter StartHelicopterManager.BtnStartHelicopterClick");
@@ -144,7 +154,8 @@ namespace Game.Tests
         [Fact]
         public void Helicopter_ShotDownStartsTheCooldownAgain()
         {
-            Do("load 1", "click BtnPlay StartSpawnManager.StartSpawn", "run 181", "click BtnHelicopter StartHelicopterManager.BtnStartHelicopterClick", "run 1");
+            PlayWithHelicopterResearched();
+            Do("run 181", "click BtnHelicopter StartHelicopterManager.BtnStartHelicopterClick", "run 1");
             GameObject mi24 = GameObject.Find("Mi24M(Clone)");
 
             ((IBaseHealth)mi24.GetComponent<UnitHealth>()).SetDamage(-1e6f);
@@ -154,6 +165,17 @@ namespace Game.Tests
             Assert.Equal(1, Statistics.MyHelicopters);
             Assert.Equal(GameObject.Find("pointA").transform.position, mi24.transform.position);
             Assert.Equal("180", Find<Text>("TxtCooldown").text);
+        }
+
+        [Fact]
+        public void Helicopter_NotResearchedTheButtonSendsNothing()
+        {
+            Do("load 1", "click BtnPlay StartSpawnManager.StartSpawn", "run 181");
+            Assert.False(Find<Text>("TxtCooldown").enabled);
+
+            Do("click BtnHelicopter StartHelicopterManager.BtnStartHelicopterClick", "run 1");
+            Assert.Equal("HelicopterNotReady", Find<AudioSource>("BtnHelicopter").clip.name);
+            Assert.Null(GameObject.Find("Mi24M(Clone)"));
         }
     }
 }

@@ -240,7 +240,8 @@ public class StatisticsTD : MonoBehaviour, IStatistic
 			if (curentWave == levelWaves && listAttackers.Count < 1 && iSM.CurrentWave.EndWave)
 			{
 				isWin = true;
-				Global.SaveOpeningLevel(Global.CurrentLevel);//открываем следующую миссию
+				if (!isLose)//----------------штаб разрушен: миссия проиграна
+					Global.SaveOpeningLevel(Global.CurrentLevel);//открываем следующую миссию
 			}
 		}
 	}

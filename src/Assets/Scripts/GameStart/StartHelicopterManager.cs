@@ -22,6 +22,7 @@ public class StartHelicopterManager : MonoBehaviour
     private Mi24Move mi24Move;//------скрипт управления вертолетом
     private Mi24Health mi24Health;//--здоровье вертолета
     private List<Transform> navList;//--список точек для авиации
+    private ParametersHQ parametersHQ;//--исследована ли поддержка вертолета
 
     void Awake()
     {
@@ -34,6 +35,7 @@ public class StartHelicopterManager : MonoBehaviour
         audioSource = gameObject.GetComponent<AudioSource>();
 
         LoadNavigationPoints();//--получить точки
+        parametersHQ = FindObjectOfType<ParametersHQ>();
 
         helicopter = Instantiate(prefHelicopter, navList[0].position, navList[0].rotation);//------создали вертолет на начальной поз
         helicopter.SetActive(false);//----отключаем до нажатия кнопки
@@ -134,7 +136,7 @@ public class StartHelicopterManager : MonoBehaviour
 
     public void BtnStartHelicopterClick()
     {//-----------обработка кнопки для запуска вертолета
-        if (btnActive == true)
+        if (btnActive == true && parametersHQ.GetHelicopterState())
         {//--------------провка запущен, не запущен вертолет
             if (helicopter != null)
             {
