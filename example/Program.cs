@@ -1,5 +1,7 @@
-// The start: loads the main menu, as the Unity player does, then runs the player's actions from standard input.
+// The start: reads the player's prefs kept from earlier runs and loads the main menu, as the Unity player does,
+// then runs the player's actions from standard input; at the session's end the prefs are saved.
 using System;
+using UnityEngine;
 using UnityEngine.Host;
 
 namespace Example
@@ -8,6 +10,7 @@ namespace Example
     {
         public static void Main()
         {
+            Engine.LoadPlayerPrefs();
             Host.Setup();
             Host.Load(Host.MainMenuScene);
 
@@ -17,6 +20,7 @@ namespace Example
                 Console.WriteLine("> " + line);
                 Host.Execute(line, Console.Out);
             }
+            PlayerPrefs.Save();
         }
     }
 }

@@ -126,6 +126,7 @@ namespace Game.Tests
             Do("run 0.1");
 
             Assert.Equal(19, Stars);
+            Assert.Equal("19", Text("TxtStars"));
             Assert.Equal("ImprGreen", Find<Image>("Impr_chpAll5Aura").sprite.name);
             Assert.Equal("ImprYellow", Find<Image>("Impr_chpSniperAura").sprite.name);
             Assert.Equal("ImprRed", Find<Image>("Impr_chpBomberAura").sprite.name);

@@ -18,6 +18,11 @@ namespace UnityEngine.Host
         public static string ApplicationVersion { get; set; } = "1.0";
         public static List<string> Errors { get; } = new List<string>();
 
+        // the player's prefs between runs: deleting this file starts afresh
+        public static string PlayerPrefsFile => System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TowerDefense", "playerprefs.json");
+
+        public static void LoadPlayerPrefs() => PlayerPrefs.Load();
+
         public static IEnumerable<GameObject> SceneObjects
         {
             get

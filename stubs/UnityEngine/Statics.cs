@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.Json;
 using UnityEngine.Host;
 
 namespace UnityEngine
@@ -15,6 +16,8 @@ namespace UnityEngine
         public static float time { get; internal set; }
     }
 
+    // kept in memory; Save writes them to one file in the user's data folder (Engine.PlayerPrefsFile),
+    // which the host reads back at start (Engine.LoadPlayerPrefs), as Unity keeps them on the device
     public static class PlayerPrefs
     {
         private static readonly Dictionary<string, object> entries = new Dictionary<string, object>();
@@ -35,6 +38,20 @@ namespace UnityEngine
 
         public static void Save()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(Engine.PlayerPrefsFile));
+            File.WriteAllText(Engine.PlayerPrefsFile, JsonSerializer.Serialize(entries));
+        }
+
+        internal static void Load()
+        {
+            if (!File.Exists(Engine.PlayerPrefsFile))
+            {
+                return;
+            }
+            foreach (KeyValuePair<string, JsonElement> entry in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(Engine.PlayerPrefsFile)))
+            {
+                entries[entry.Key] = entry.Value.ValueKind == JsonValueKind.Number ? entry.Value.GetInt32() : entry.Value.GetString();
+            }
         }
     }
 

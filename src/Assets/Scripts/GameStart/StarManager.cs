@@ -21,7 +21,10 @@ public class StarManager : MonoBehaviour
     void Start()
     {//------------------------------получаем скрипт улучшений с сцены
         imprPoints = GameObject.FindGameObjectWithTag("UIReserch").GetComponent<ImprPoints>();
+    }
 
+    void Update()
+    {//------------------------------текст следует за звездами
         strStar = imprPoints.CurrentImprPoints.ToString();//значение улучшений
 
         if (strStar != strStarOld)
