@@ -80,9 +80,12 @@ namespace Game.Tests
             Assert.Equal(3000, HQ.CurrHealth);
             Assert.False(Statistics.isLose);
 
-            HQ.SetDamage(-10000);
-            Assert.Equal(0, HQ.CurrHealth);
+            HQHealth dead = HQ;
+            dead.SetDamage(-10000);
+            Assert.Equal(0, dead.CurrHealth);
             Assert.True(Statistics.isLose);
+            Do("run 5.1");
+            Assert.Equal(0, dead.CurrHealth);
         }
 
         [Fact]
