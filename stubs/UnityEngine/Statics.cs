@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.Json;
+using System.Threading.Tasks;
 using UnityEngine.Host;
 
 namespace UnityEngine
@@ -134,26 +135,19 @@ namespace UnityEngine
         public TooltipAttribute(string tooltip) => this.tooltip = tooltip;
     }
 
+    // the download runs on a thread, as Unity's does: until it is done, isDone is false and text is empty
     public class WWW : IDisposable
     {
-        private readonly string url;
+        private readonly Task<string> download;
 
-        public WWW(string url) => this.url = url;
+        public WWW(string url) => download = Task.Run(() => url.StartsWith("file://", StringComparison.Ordinal)
+            ? File.ReadAllText(url.Substring("file://".Length), Encoding.UTF8)
+            : "");
 
-        public string text
-        {
-            get
-            {
-                if (url.StartsWith("file://", StringComparison.Ordinal))
-                {
-                    return File.ReadAllText(url.Substring("file://".Length), Encoding.UTF8);
-                }
-                return "";
-            }
-        }
+        public string text => download.IsCompleted ? download.GetAwaiter().GetResult() : "";
 
         public string error => null;
-        public bool isDone => true;
+        public bool isDone => download.IsCompleted;
 
         public void Dispose()
         {

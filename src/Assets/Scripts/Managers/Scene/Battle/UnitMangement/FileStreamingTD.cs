@@ -22,6 +22,7 @@ public static class FileStreamingTD
             WWW request = new WWW(path);
             using (request)
             {
+                while (!request.isDone) { }
                 value = request.text;
             }
 
