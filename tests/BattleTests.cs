@@ -222,8 +222,9 @@ namespace Game.Tests
             Assert.Equal("PointBase", move.moveTarget.name);
 
             apache.transform.position = new Vector3(0, 3, 5);
-            Do("run 0.02");
-            Assert.True(apache == null);
+            Do("run 1");
+            Assert.Equal("SpawnPoint", move.moveTarget.name);
+            Assert.True(apache.transform.position.z > 5);
             Assert.Equal(3000, HQ.CurrHealth);
         }
 

@@ -30,7 +30,7 @@ public class ApacheMove : AttackerMove, IHelicopterMove
         ai.OnTargetUnlocked += ContinueMove;
 
         basePoint = GameObject.FindGameObjectWithTag(HQ_GAME_OBJECT_NAME).transform;//базы
-        StartPoint = transform;//--------вертолет следит за собой
+        StartPoint = GameObject.FindGameObjectWithTag("SpawnPoint").transform;//--------точка появления
         rateOfClimb = 68;//----------скорость набора высоты
     }
 
