@@ -131,6 +131,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Waves_RandomSpawnPointReachesEveryPoint()
+        {
+            Do("load 1");
+            Transform spawnPoint = GameObject.Find("SpawnPoint").transform;
+            spawnPoint.GetComponent<SpawnPointManager>().randomSpawn = true;
+            HashSet<Vector3> points = new HashSet<Vector3>();
+            for (int i = 0; i < 20; i++)
+            {
+                Messenger.Broadcast("END_WAVE");
+                points.Add(spawnPoint.position);
+            }
+
+            Assert.Equal(3, points.Count);
+        }
+
+        [Fact]
         public void Waves_MoneyPerFinishedWave()
         {
             StartMission();

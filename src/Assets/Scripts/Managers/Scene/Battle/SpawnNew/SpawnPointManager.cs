@@ -55,8 +55,8 @@ namespace SpawnNew
             }
             else
             {
-                //-1 потому что предыдущие Vector
-                indexCurSpawnPoint = Random.Range(0, spawnPoints.Count-1);
+                //верхняя граница не входит в диапазон
+                indexCurSpawnPoint = Random.Range(0, spawnPoints.Count);
             }
 
             gameObject.transform.position = spawnPoints[indexCurSpawnPoint];
