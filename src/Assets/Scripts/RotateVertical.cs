@@ -22,8 +22,8 @@ public class RotateVertical : RotateObject
     {
         if (baseAI.currentTarget != null)
         {
-            BaseAI baseAI2 = baseAI.currentTarget.GetComponent<BaseAI>();
-            Vector3 enemyTarget = baseAI2.targetGO != null ? baseAI2.targetGO.transform.position : baseAI.currentTarget.transform.position;
+            BaseAI targetAI = baseAI.currentTarget.GetComponent<BaseAI>();
+            Vector3 enemyTarget = targetAI.targetGO != null ? targetAI.targetGO.transform.position : baseAI.currentTarget.transform.position;
 
             this.transform.localRotation = Quaternion.Lerp(this.transform.localRotation,
                                                            GetTargetVerticalRotate(enemyTarget),

@@ -14,7 +14,7 @@ namespace Language.MainMenu.Panels
         private Text ButtonVideo;
         private string reklama;
         private string reklama_old;
-        private string bntMessage;
+        private string btnMessage;
         private string btnMessage_old;
 
         private int starPoints;
@@ -40,11 +40,11 @@ namespace Language.MainMenu.Panels
             {
                 case GameLanguage.Language.Rus:
                     this.reklama = "Посмотрите видеорекламу?\nчтобы получить "+ starPoints.ToString()+" звезд.";
-                    this.bntMessage = "Смотреть";
+                    this.btnMessage = "Смотреть";
                     break;
                 case GameLanguage.Language.Eng:
                     this.reklama = "Watch video ads\nto get "+starPoints.ToString()+" stars";
-                    this.bntMessage = "Watch ads";
+                    this.btnMessage = "Watch ads";
                     break;
             }
 
@@ -54,10 +54,10 @@ namespace Language.MainMenu.Panels
                 this.reklama_old = reklama;
             }
 
-            if(btnMessage_old != bntMessage)
+            if(btnMessage_old != btnMessage)
             {
-                this.ButtonVideo.text = bntMessage;
-                this.btnMessage_old = bntMessage;
+                this.ButtonVideo.text = btnMessage;
+                this.btnMessage_old = btnMessage;
             }
         }
 

@@ -80,11 +80,11 @@ public class ApacheMove : AttackerMove, IHelicopterMove
         UnitHealth uh = ai.currentTarget.GetComponent<UnitHealth>();
         if (!uh.isDead)
         {//--------только если цель живая
-            Vector3 vec = ai.currentTarget.transform.position;
-            Vector3 vec2 = new Vector3(vec.x, transform.position.y, vec.z);
+            Vector3 targetPos = ai.currentTarget.transform.position;
+            Vector3 lookPoint = new Vector3(targetPos.x, transform.position.y, targetPos.z);
 
             transform.rotation = Quaternion.Lerp(transform.rotation,
-                Quaternion.LookRotation(vec2 - transform.position), 5 * Time.deltaTime);
+                Quaternion.LookRotation(lookPoint - transform.position), 5 * Time.deltaTime);
         }
     }//----------конец метода остановки вертолета
 

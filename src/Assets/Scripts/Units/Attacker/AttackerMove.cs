@@ -27,9 +27,9 @@ public class AttackerMove : UnitMove, IUnitMove
 
         if (moveTarget != null)
         {
-            var distatnce = Vector3.Distance(transform.position, moveTarget.position);
+            var distance = Vector3.Distance(transform.position, moveTarget.position);
 
-            if (distatnce > 1f)//-----------если мы еще не достигли пункта назначения
+            if (distance > 1f)//-----------если мы еще не достигли пункта назначения
             {
                 navAgent.SetDestination(moveTarget.position);
             }
