@@ -78,7 +78,7 @@ public class NeedStarsPanel : MonoBehaviour, INonSkippableVideoAdListener
     //СМОТРЕТЬ РЕКЛАМУ
 	public void ClickNonSkipVideo ()
 	{
-		if (Appodeal.canShow((int)Appodeal.NON_SKIPPABLE_VIDEO))
+		if (Appodeal.canShow(Appodeal.NON_SKIPPABLE_VIDEO))
 		{
 			Appodeal.show(Appodeal.NON_SKIPPABLE_VIDEO);
 		}

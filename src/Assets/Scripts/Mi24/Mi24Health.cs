@@ -9,7 +9,7 @@ public class Mi24Health : WarUnitHealth, GameStatistic.IUnitStatistic
 
 	public void AddDeathStatistic()
 	{
-		GameStatistic.IStatistic statTD = GameObject.Find("GameRTD").GetComponent<StatisticsTD>() as StatisticsTD;
+		GameStatistic.IStatistic statTD = GameObject.Find("GameRTD").GetComponent<StatisticsTD>();
 		if(statTD != null)
 		{
 			statTD.MyHelicopters++;

@@ -7,7 +7,7 @@ public class SoldierInTrenchesHealth : WarUnitHealth, GameStatistic.IUnitStatist
 	
 	public void AddDeathStatistic()
 	{
-		GameStatistic.IStatistic statTD = GameObject.Find("GameRTD").GetComponent<StatisticsTD>() as StatisticsTD;
+		GameStatistic.IStatistic statTD = GameObject.Find("GameRTD").GetComponent<StatisticsTD>();
 		if(statTD != null)
 		{
 			statTD.MyFirePoint++;

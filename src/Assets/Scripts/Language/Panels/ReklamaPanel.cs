@@ -64,7 +64,7 @@ namespace Language.MainMenu.Panels
         //СМОТРЕТЬ РЕКЛАМУ
         public void ClickVideo()
         {
-            if (Appodeal.canShow((int)Appodeal.NON_SKIPPABLE_VIDEO))
+            if (Appodeal.canShow(Appodeal.NON_SKIPPABLE_VIDEO))
             {
                 Appodeal.show(Appodeal.NON_SKIPPABLE_VIDEO);
             }

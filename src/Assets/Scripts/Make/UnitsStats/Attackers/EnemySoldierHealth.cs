@@ -38,9 +38,7 @@ public class EnemySoldierHealth : WarUnitHealth, IUnitHealthCollider, Soldiers.I
 
     public void ShowSoldierDeath()
     {
-		GameStatistic.IUnitStatistic gameStatistic = this;
-		if (gameStatistic != null)
-			gameStatistic.AddDeathStatistic();
+		AddDeathStatistic();
 
 		healthBar.enabled = false;
         healthSlider.enabled = false;
