@@ -213,26 +213,26 @@ public class StatisticsTD : MonoBehaviour, IStatistic
 				{
 					switch (x.attackUnit)
 					{
-						case global::SpawnNew.SpawnManager.AttackerUnit.SOLDIER:
+						case SpawnManager.AttackerUnit.SOLDIER:
 							SoldierCount += x.count;
 							break;
-						case global::SpawnNew.SpawnManager.AttackerUnit.JEEPMG:
-						case global::SpawnNew.SpawnManager.AttackerUnit.JEEPNURS:
-						case global::SpawnNew.SpawnManager.AttackerUnit.HAMMER:
+						case SpawnManager.AttackerUnit.JEEPMG:
+						case SpawnManager.AttackerUnit.JEEPNURS:
+						case SpawnManager.AttackerUnit.HAMMER:
 							JeepCount += x.count;
 							break;
-						case global::SpawnNew.SpawnManager.AttackerUnit.LAW25:
-						case global::SpawnNew.SpawnManager.AttackerUnit.M2BRADLEY:
-						case global::SpawnNew.SpawnManager.AttackerUnit.DAFZ23:
+						case SpawnManager.AttackerUnit.LAW25:
+						case SpawnManager.AttackerUnit.M2BRADLEY:
+						case SpawnManager.AttackerUnit.DAFZ23:
 							ArmoredCoversCount += x.count;
 							break;
-						case global::SpawnNew.SpawnManager.AttackerUnit.T72:
-						case global::SpawnNew.SpawnManager.AttackerUnit.ABRAMS:
-						case global::SpawnNew.SpawnManager.AttackerUnit.LEOPARD:
-						case global::SpawnNew.SpawnManager.AttackerUnit.BELAZ:
+						case SpawnManager.AttackerUnit.T72:
+						case SpawnManager.AttackerUnit.ABRAMS:
+						case SpawnManager.AttackerUnit.LEOPARD:
+						case SpawnManager.AttackerUnit.BELAZ:
 							TankCount += x.count;
 							break;
-						case global::SpawnNew.SpawnManager.AttackerUnit.APACHE:
+						case SpawnManager.AttackerUnit.APACHE:
 							HelicopterCount += x.count;
 							break;
 					}

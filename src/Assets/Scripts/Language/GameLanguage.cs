@@ -23,17 +23,17 @@ namespace Game
 		{
 			get
 			{
-				return language[PlayerPrefs.GetInt("Language", 1)];
+				return language[PlayerPrefs.GetInt(KEY_LANGUAGE, 1)];
 			}
 			set
 			{
 				switch (value)
 				{
 				case Language.Rus:
-					PlayerPrefs.SetInt("Language", 0);
+					PlayerPrefs.SetInt(KEY_LANGUAGE, 0);
 					break;
 				case Language.Eng:
-					PlayerPrefs.SetInt("Language", 1);
+					PlayerPrefs.SetInt(KEY_LANGUAGE, 1);
 					break;
 				}
 			}
@@ -42,11 +42,9 @@ namespace Game
 		public GameLanguage()
 		{
 			_instance = this;
-			GameLanguage gameLanguage = this;
-			Dictionary<int, Language> dictionary = new Dictionary<int, Language>();
-			dictionary.Add(0, Language.Rus);
-			dictionary.Add(1, Language.Eng);
-			gameLanguage.language = dictionary;
+			language = new Dictionary<int, Language>();
+			language.Add(0, Language.Rus);
+			language.Add(1, Language.Eng);
 		}
 	}
 }
