@@ -120,7 +120,7 @@ namespace Example
             {// as Unity logs an exception thrown by a button's handler
                 Debug.LogException(e.InnerException);
             }
-            catch (FormatException)
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
             {
                 output.WriteLine($"not an argument of {target}: {arg}");
                 return;
