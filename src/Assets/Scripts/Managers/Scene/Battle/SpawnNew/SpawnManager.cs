@@ -166,7 +166,7 @@ namespace SpawnNew
         {
             if (_hqHealth.CurrHealth > 0)
             {
-                if (curAttackWave.EndWave)
+                if (curAttackWave.EndWave && !_isEndSpawn)
                 {
                     Messenger.Broadcast("END_WAVE");
 
