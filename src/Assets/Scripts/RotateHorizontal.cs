@@ -9,6 +9,7 @@ public class RotateHorizontal : RotateObject
 
     private Vector3 targetLastPos;
     private Vector3 transformLastPos;
+    private GameObject lastTarget;
 
     protected override void Start()
     {
@@ -35,6 +36,13 @@ public class RotateHorizontal : RotateObject
             float multiplicatorVelo = time / Time.deltaTime;
 
             Vector3 targetVelocity = Vector3.zero;
+
+            if (baseAI.currentTarget != lastTarget)
+            {//новая цель: прошлые позиции принадлежат не ей
+                lastTarget = baseAI.currentTarget;
+                targetLastPos = target;
+                transformLastPos = this.transform.position;
+            }
 
             if (baseAI is DefenderAI)
                 targetVelocity = DefenderTargetVelocity(target);
