@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Example;
 using UnityEngine;
 using UnityEngine.Host;
@@ -21,6 +22,7 @@ namespace Game.Tests
             PlayerPrefs.DeleteAll();
             Global.SkillLevelMultipler = 1;
             SelectionManager.ActiveSelection = null;
+            typeof(SsAd).GetField("isCreated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);// no ad object kept from an earlier test
             Host.Setup();
         }
 

@@ -19,6 +19,8 @@ public class SsAd : MonoBehaviour
             DontDestroyOnLoad(gameObject);
             isCreated = true;
         }
+        else
+            Destroy(gameObject);
     }
 
     // Start is called before the first frame update
