@@ -11,8 +11,8 @@ public class ParamMi24 : UnitParameters, IUnitParameters
 		HealthMax = 12000;
 		Armor = 20;
 		TimeBetwinBullets = 0.09f;
-		BulletPerGunFireMax = 10;
-		BulletPerGunFireMin = 16;
+		BulletPerGunFireMax = 16;
+		BulletPerGunFireMin = 10;
 		BulletInBoxMax = 64;
 		ReloadBoxTimerDefaulth = 60;
 		AimingTimeDefaulth = 0.01f;
